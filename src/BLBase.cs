@@ -1,0 +1,12 @@
+namespace BusinessLayer
+{
+    public class BLBase
+    {
+        protected static DataAccess.DalvitiaDSREntities context;
+        public BLBase()
+        {
+            context = new DataAccess.DalvitiaDSREntities();
+            ((System.Data.Entity.Infrastructure.IObjectContextAdapter)context).ObjectContext.CommandTimeout = 180;
+        }
+    }
+}
