@@ -58,7 +58,7 @@ namespace BusinessLayer
         {
             // The new or existing contact id is written to this output parameter and is not read
             // back.
-            System.Data.Objects.ObjectParameter outParam = new System.Data.Objects.ObjectParameter("Cont_Id", typeof(int));
+            System.Data.Entity.Core.Objects.ObjectParameter outParam = new System.Data.Entity.Core.Objects.ObjectParameter("Cont_Id", typeof(int));
             context.InsertUpdateContact(Contact.Contact_Id, Contact.Contact_Name, Contact.Contact_Name_BL, Contact.Customer_Id, Contact.Department, Contact.Department_BL, Contact.Mobile, Contact.Status, outParam);
         }   
 

@@ -135,7 +135,7 @@ namespace BusinessLayer
         {
             // The procedure writes the customer id to this output parameter, but the value is not
             // read back or returned.
-            System.Data.Objects.ObjectParameter outParam = new System.Data.Objects.ObjectParameter("CustId", typeof(int));
+            System.Data.Entity.Core.Objects.ObjectParameter outParam = new System.Data.Entity.Core.Objects.ObjectParameter("CustId", typeof(int));
             // The update user id is passed separately from the DTO so the caller decides whose
             // change is recorded.
             context.InsertUpdateCustomer(Customer.Customer_Id, Customer.Customer_Code, Customer.Customer_Name, Customer.Customer_Name_BL, Customer.Business_Type, Customer.Customer_Type, Customer.Customer_Group, Customer.Location_Id, Customer.Key_Account, Customer.Status, UpdateUserId, Customer.Sales_Channel, outParam);

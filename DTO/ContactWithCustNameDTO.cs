@@ -1,0 +1,15 @@
+namespace DTO
+{
+    public class ContactWithCustNameDTO
+    {
+        public int Contact_Id { get; set; }
+        public string Contact_Name { get; set; }
+        public string Contact_Name_BL { get; set; }
+        public int? Customer_Id { get; set; }
+        public string Customer_Name { get; set; }
+        public string Department { get; set; }
+        public string Department_BL { get; set; }
+        public string Mobile { get; set; }
+        public bool? Status { get; set; }
+    }
+}

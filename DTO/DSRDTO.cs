@@ -1,0 +1,6 @@
+namespace DTO
+{
+    public class DSRDTO : VisitDTO
+    {
+    }
+}

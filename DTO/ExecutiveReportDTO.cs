@@ -1,0 +1,15 @@
+using System;
+
+namespace DTO
+{
+    public class ExecutiveReportDTO
+    {
+        public DateTime? Date { get; set; }
+        public int? Visits { get; set; }
+        public decimal? Sales_LPO_Received { get; set; }
+        public decimal? Collection { get; set; }
+        public decimal? Secondary_Sales { get; set; }
+        public decimal? Discount { get; set; }
+        public decimal? Sales_Return { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace DTO
+{
+    public class LocationDTO
+    {
+        public int Location_Id { get; set; }
+        public string Location_Name { get; set; }
+        public int? Region_Id { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace DataAccess
+{
+    public class GetActiveDsrContactCustomerLocation_Result
+    {
+        public int DSR_Id { get; set; }
+        public int? Customer_Id { get; set; }
+        public string Customer_Name { get; set; }
+        public int? Contact_Id { get; set; }
+        public string Contact_Name { get; set; }
+        public int? Location_Id { get; set; }
+        public string Location_Name { get; set; }
+        public int? Objective { get; set; }
+        public string Time_In { get; set; }
+        public string Time_Out { get; set; }
+    }
+}
