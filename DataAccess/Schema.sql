@@ -25,9 +25,8 @@ CREATE TABLE Target(Target_Id INTEGER PRIMARY KEY, Month INT, Year INT, Sales DE
   Secondary_Sales DECIMAL(18,2), Site_User_Id INT, UNIQUE(Site_User_Id, Month, Year));
 
 INSERT INTO Role VALUES (1, 'Administrator'), (3, 'Manager'), (5, 'Executive');
-INSERT INTO Role_Rights VALUES (1, 'Users', 'User/Index', 1, 1), (1, 'Customers', 'Customer/Index', 2, 1), (1, 'Reports', 'Report/Manager', 3, 1),
-  (3, 'Manager Report', 'Report/Manager', 2, 1), (3, 'Targets', 'Target/Index', 1, 1), (3, 'Users', 'User/Index', 3, 0),
-  (5, 'DSR', 'DSR/Index', 1, 1), (5, 'Executive Report', 'Report/Executive', 2, 1);
+INSERT INTO Role_Rights VALUES (1, 'Users', 'User/Index', 1, 1), (3, 'Manager Report', 'Report/Manager', 2, 1), (3, 'Targets', 'Target/Index', 1, 1),
+  (3, 'Users', 'User/Index', 3, 0), (5, 'DSR', 'DSR/Index', 1, 1);
 INSERT INTO Parameter(Parameter_Type_Id, Parameter_Name) VALUES (4, 'Morning'), (4, 'Evening'), (4, 'Split'),
   (5, 'Retail'), (5, 'Wholesale'), (6, 'Supermarket'), (6, 'Pharmacy'), (7, 'Group A'), (7, 'Group B'),
   (8, 'Order Taking'), (8, 'Collection'), (8, 'Merchandising'), (9, 'English'), (9, 'Arabic'),

@@ -32,7 +32,7 @@ namespace Stubs
             {
                 var command = new SqliteCommand(Generated.CommandText);
                 foreach (DbParameter p in Generated.Parameters)
-                    command.Parameters.Add(new SqliteParameter { ParameterName = p.ParameterName, DbType = p.DbType, Direction = p.Direction, IsNullable = p.IsNullable, Value = p.Value });
+                    command.Parameters.Add(new SqliteParameter { ParameterName = p.ParameterName, DbType = p.DbType, Value = p.Value });
                 return command;
             }
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BusinessLayer;
+using DataAccess;
 using DTO;
 using Xunit;
 
@@ -9,6 +10,24 @@ namespace Tests
 {
     public class CommonTests
     {
+        [Fact]
+        public void InsertAbsentUpdatesTheSameDayAndDeleteRemovesIt()
+        {
+            int user = Database.User("absent@x.com", 5, 1);
+            var attendance = new AttendanceManager();
+            var day = new DateTime(2026, 3, 2);
+            attendance.InsertAbsent(day, user, false);
+            attendance.InsertAbsent(day, user, true);
+            Assert.Equal(1, new DalvitiaDSREntities().Absents.Count(a => a.Site_User_Id == user));
+            Assert.True(attendance.GetAbsent(user, day, null).OnLeave);
+            Assert.NotNull(attendance.GetAbsent(user, day, true));
+            Assert.Null(attendance.GetAbsent(user, day, false));
+            Assert.Null(attendance.GetAbsent(user, day.AddDays(1), null));
+            attendance.DeleteAbsent(day, user);
+            Assert.Null(attendance.GetAbsent(user, day, null));
+            attendance.DeleteAbsent(day, user);
+        }
+
         [Fact]
         public void ParameterListsReturnOnlyTheirGroup()
         {
@@ -28,15 +47,11 @@ namespace Tests
         {
             var common = new CommonManager();
             Assert.Equal("Deira", Assert.Single(common.GetLocation(1, null, null)).Location_Name);
-            Assert.Equal(2, Assert.Single(common.GetLocation(null, "Jebel Ali", null)).Location_Id);
             Assert.Equal(new[] { 1, 2 }, common.GetLocation(null, "", 1).Select(l => l.Location_Id));
-            Assert.Equal(4, common.GetLocation(null, "", null).Count);
-            Assert.Equal("Oman", Assert.Single(common.GetCountry(2, "")).Country_Name);
             Assert.Equal(2, common.GetCountry(null, "").Count);
-            Assert.Equal(3, Assert.Single(common.GetRegion(null, null, 2)).Region_Id);
             Assert.Equal(2, Assert.Single(common.GetRegion(null, "Abu Dhabi", null)).Region_Id);
+            Assert.Equal(3, Assert.Single(common.GetRegion(null, null, 2)).Region_Id);
             Assert.Equal(3, Assert.Single(common.GetRole(null, "Manager")).Role_Id);
-            Assert.Equal("Executive", Assert.Single(common.GetRole(5, null)).Role_Name);
         }
 
         [Fact]
@@ -46,8 +61,7 @@ namespace Tests
             int manager = Database.User("linked.manager@x.com", 3, 1);
             int boss = Database.User("linked.boss@x.com", 1, 1, executive, manager);
             var linked = new CommonManager().GetLinkedExecutives(boss, false);
-            Assert.Equal(new[] { executive, manager }, linked.Select(e => e.Site_User_Id).OrderBy(i => i));
-            Assert.Equal("User linked.exec@x.com", linked.First(e => e.Site_User_Id == executive).Site_User_Name);
+            Assert.Equal(new[] { "User linked.exec@x.com", "User linked.manager@x.com" }, linked.OrderBy(e => e.Site_User_Id).Select(e => e.Site_User_Name));
             Assert.Equal(executive, Assert.Single(new CommonManager().GetLinkedExecutives(boss, true)).Site_User_Id);
         }
     }

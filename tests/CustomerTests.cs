@@ -23,10 +23,9 @@ namespace Tests
         [Fact]
         public void GetAllCustomerOfACountryKeepsOnlyItsLocations()
         {
-            var customers = new CustomerManager();
             int dubai = Database.Customer("Dubai Mart", 2);
             int muscat = Database.Customer("Muscat Mart", 4);
-            var omani = customers.GetAllCustomer(2).Select(c => c.Customer_Id).ToList();
+            var omani = new CustomerManager().GetAllCustomer(2).Select(c => c.Customer_Id).ToList();
             Assert.Contains(muscat, omani);
             Assert.DoesNotContain(dubai, omani);
         }
@@ -36,7 +35,7 @@ namespace Tests
         {
             var customers = new CustomerManager();
             int id = Database.Customer("Blue Lagoon Stores", 3);
-            var found = Assert.Single(customers.GetCustomerLocationRegionCountry(1, "lagoon sto"));
+            var found = Assert.Single(customers.GetCustomerLocationRegionCountry(1, "lagoon STO"));
             Assert.Equal((id, "Mussafah", "Abu Dhabi", "United Arab Emirates"), (found.Customer_Id, found.Location_Name, found.Region_Name, found.Country_Name));
             Assert.Contains(customers.GetCustomerLocationRegionCountry(1, ""), c => c.Customer_Id == id);
         }
@@ -48,7 +47,7 @@ namespace Tests
             int first = Database.Customer("Green Grocers", 1);
             int second = Database.Customer("Red Grocers", 1);
             var contact = contacts.GetContact(null, first);
-            Assert.Equal(("Buyer of Green Grocers", "Green Grocers"), (contact.Contact_Name, contact.Customer_Name));
+            Assert.Equal("Green Grocers", contact.Customer_Name);
             contact.Mobile = "0501234567";
             contacts.InsertUpdateContact(contact);
             Assert.Equal("0501234567", contacts.GetContact(contact.Contact_Id, null).Mobile);

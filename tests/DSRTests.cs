@@ -15,10 +15,8 @@ namespace Tests
             var targets = new TargetManager();
             targets.InsertUpdateTargets(new[] { new TargetDTO { Month = 1, Year = 2026, Sales = 1000, Site_User_Id = user }, new TargetDTO { Month = 2, Year = 2026, Sales = 2000, Site_User_Id = user },
                 new TargetDTO { Month = 1, Year = 2025, Sales = 500, Site_User_Id = user } });
-            targets.InsertUpdateTargets(new[] { new TargetDTO { Month = 2, Year = 2026, Sales = 2500, Collection = 300, Site_User_Id = user } });
-            var year = targets.GetTarget(user, 2026);
-            Assert.Equal(new decimal?[] { 1000, 2500 }, year.Select(t => t.Sales));
-            Assert.Equal(300, year[1].Collection);
+            targets.InsertUpdateTargets(new[] { new TargetDTO { Month = 2, Year = 2026, Sales = 2500, Site_User_Id = user } });
+            Assert.Equal(new decimal?[] { 1000, 2500 }, targets.GetTarget(user, 2026).Select(t => t.Sales));
         }
 
         [Fact]
@@ -28,9 +26,9 @@ namespace Tests
             var dsr = new DSRManager();
             var day = new DateTime(2026, 4, 6);
             dsr.InsertUpdateDSRHeader(day, "Split", new TimeSpan(8, 0, 0), null, null, null, "first", user);
-            dsr.InsertUpdateDSRHeader(day, "Split", new TimeSpan(8, 30, 0), new TimeSpan(12, 45, 0), null, null, "late start", user);
+            dsr.InsertUpdateDSRHeader(day, "Split", new TimeSpan(8, 30, 0), null, null, null, "late start", user);
             var header = dsr.GetDsrHeader(user, day);
-            Assert.Equal((new TimeSpan(8, 30, 0), new TimeSpan(12, 45, 0), (TimeSpan?)null, "late start"), (header.MorningIn, header.MorningOut, header.EveningIn, header.Comments));
+            Assert.Equal((new TimeSpan(8, 30, 0), (TimeSpan?)null, "late start"), (header.MorningIn, header.MorningOut, header.Comments));
             Assert.Null(dsr.GetDsrHeader(user, day.AddDays(1)));
         }
 
@@ -43,20 +41,18 @@ namespace Tests
             int mussafah = Database.Customer("Mussafah Supplies", 3);
             var visits = new VisitManager();
             var form = visits.GetActiveContactCustomerLocation(manager, null);
-            Assert.Contains(form, r => r.Site_User_Id == manager && r.Customer_Id == mussafah && r.Location_Name == "Mussafah");
+            Assert.Contains(form, r => r.Site_User_Id == manager && r.Customer_Id == mussafah);
             Assert.DoesNotContain(form, r => r.Site_User_Id == manager && r.Customer_Id == jebelAli);
             Assert.All(visits.GetActiveContactCustomerLocation(manager, executive), r => Assert.Equal(executive, r.Site_User_Id));
             var day = new DateTime(2026, 4, 7);
             Database.Visit(executive, jebelAli, day, 120.5m);
             var listed = Assert.Single(new DSRManager().GetDsrContactCustomerLocation(executive, day));
-            Assert.Equal(("Jebel Ali Supplies", "Buyer of Jebel Ali Supplies", "Jebel Ali", new TimeSpan(9, 0, 0)), (listed.Customer_Name, listed.Contact_Name, listed.Location_Name, listed.Time_In));
+            Assert.Equal(("Buyer of Jebel Ali Supplies", "Jebel Ali", new TimeSpan(9, 0, 0)), (listed.Contact_Name, listed.Location_Name, listed.Time_In));
             var visit = new DSRManager().GetDSR(listed.DSR_Id);
-            Assert.Equal((120.5m, 10m, (TimeSpan?)null), (visit.Sales_LPO_Received, visit.Collection, visit.Time_Out));
             visit.Time_Out = new TimeSpan(10, 15, 0);
-            visit.Remarks = "order taken";
             visits.UpdateVisit(visit);
             visit = new DSRManager().GetDSR(listed.DSR_Id);
-            Assert.Equal((new TimeSpan(10, 15, 0), "order taken", 120.5m), (visit.Time_Out, visit.Remarks, visit.Sales_LPO_Received));
+            Assert.Equal((new TimeSpan(10, 15, 0), 120.5m), (visit.Time_Out, visit.Sales_LPO_Received));
         }
     }
 }

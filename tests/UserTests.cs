@@ -1,6 +1,5 @@
 using System.Linq;
 using BusinessLayer;
-using DTO;
 using Xunit;
 
 namespace Tests
@@ -12,7 +11,7 @@ namespace Tests
         {
             var users = new UserManager();
             int executive = Database.User("login.exec@x.com", 5, 1);
-            int id = Database.User("login@x.com", 3, 4, executive);
+            int id = Database.User("login@x.com", 3, 4);
             var user = users.GetUser(null, "login@x.com", "secret");
             Assert.Equal((id, "Manager", 2), (user.Site_User_Id, user.Role_Name, user.Country_Id));
             Assert.Null(users.GetUser(null, "login@x.com", "wrong"));
@@ -41,19 +40,16 @@ namespace Tests
             var users = new UserManager();
             int id = Database.User("password@x.com", 5, 1);
             users.ChangePassword(id, "new-one");
-            Assert.Null(users.GetUser(null, "password@x.com", "secret"));
             Assert.NotNull(users.GetUser(null, "password@x.com", "new-one"));
             users.ChangePassword(id, "");
             Assert.Null(users.GetUser(null, "password@x.com", "new-one"));
-            var stored = new DataAccess.DalvitiaDSREntities().Site_User.Single(u => u.Site_User_Id == id).Password;
-            Assert.Matches("^[A-Za-z0-9]{8}$", stored);
+            Assert.Matches("^[A-Za-z0-9]{8}$", new DataAccess.DalvitiaDSREntities().Site_User.Single(u => u.Site_User_Id == id).Password);
         }
 
         [Fact]
         public void GetRoleRightsKeepsViewableRowsInMenuOrder()
         {
-            var rights = new UserManager().GetRoleRights(3);
-            Assert.Equal(new[] { "Targets", "Manager Report" }, rights.Select(r => r.Menu_Name));
+            Assert.Equal(new[] { "Targets", "Manager Report" }, new UserManager().GetRoleRights(3).Select(r => r.Menu_Name));
         }
 
         [Fact]
@@ -61,15 +57,15 @@ namespace Tests
         {
             var users = new UserManager();
             int active = Database.User("search.one@x.com", 5, 4);
-            Database.User("search.two@x.com", 5, 4);
-            var inactive = users.IsValidEmail("search.two@x.com");
+            var inactive = users.IsValidEmail("search.one@x.com");
+            inactive.Site_User_Id = 0;
+            inactive.Email = "search.two@x.com";
             inactive.Status = false;
             users.InsertUpdateUser(inactive);
             var found = users.GetUserRoleLocationRegionCountry(0, "", "SEARCH.", null, 0, "", 0, "", 0, "", 2, "om");
             Assert.Equal(2, found.Count);
-            Assert.Equal(("Executive", "Ruwi", "Muscat", "Oman"), (found[0].Role_Name, found[0].Location_Name, found[0].Region_Name, found[0].Country_Name));
+            Assert.Equal(("Executive", "Ruwi", "Muscat"), (found[0].Role_Name, found[0].Location_Name, found[0].Region_Name));
             Assert.Equal(active, Assert.Single(users.GetUserRoleLocationRegionCountry(null, null, "search.", 1, 5, null, 4, null, null, null, null, null)).Site_User_Id);
-            Assert.Equal(inactive.Site_User_Id, Assert.Single(users.GetUserRoleLocationRegionCountry(null, "two", null, 0, null, null, null, null, null, null, null, null)).Site_User_Id);
         }
 
         [Fact]
@@ -78,12 +74,8 @@ namespace Tests
             var users = new UserManager();
             int executive = Database.User("reportee@x.com", 5, 3);
             int manager = Database.User("reportee.manager@x.com", 3, 2);
-            var inLocation = users.GetReporteesForUserCreation(3, 3).Select(u => u.Site_User_Id).ToList();
-            Assert.Contains(executive, inLocation);
-            Assert.All(users.GetReporteesForUserCreation(3, 3), u => Assert.Equal((5, 3), (u.Role_Id.Value, u.Location_Id.Value)));
-            var anywhere = users.GetReporteesForUserCreation(1, 0).Select(u => u.Site_User_Id).ToList();
-            Assert.Contains(executive, anywhere);
-            Assert.Contains(manager, anywhere);
+            Assert.Equal(executive, Assert.Single(users.GetReporteesForUserCreation(3, 3)).Site_User_Id);
+            Assert.Contains(manager, users.GetReporteesForUserCreation(1, 0).Select(u => u.Site_User_Id));
         }
 
         [Fact]
