@@ -2,7 +2,7 @@ namespace BusinessLayer
 {
     public class BLBase
     {
-        protected static DataAccess.DalvitiaDSREntities context;
+        protected DataAccess.DalvitiaDSREntities context;
         public BLBase()
         {
             context = new DataAccess.DalvitiaDSREntities();

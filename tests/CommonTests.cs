@@ -52,6 +52,7 @@ namespace Tests
             Assert.Equal(2, Assert.Single(common.GetRegion(null, "Abu Dhabi", null)).Region_Id);
             Assert.Equal(3, Assert.Single(common.GetRegion(null, null, 2)).Region_Id);
             Assert.Equal(3, Assert.Single(common.GetRole(null, "Manager")).Role_Id);
+            System.Threading.Tasks.Parallel.For(0, 9, i => { var each = new CommonManager(); for (int n = 0; n < 300; n++) Assert.Equal(2, each.GetCountry(null, "").Count); });
         }
 
         [Fact]
