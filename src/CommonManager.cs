@@ -46,8 +46,8 @@ namespace BusinessLayer
             {
                 // Role 5 marks the users kept when only executives are wanted; the ids are loaded
                 // once and matched in memory.
-                List<int> su = context.Site_User.Where(c => c.Role_Id == 5).Select(c=>c.Site_User_Id).ToList<int>();
-                result = result.Where(c => su.Contains(c.Executive_Id)).ToList<GetManagerExecutive_Result>();
+                List<int> executiveIds = context.Site_User.Where(c => c.Role_Id == 5).Select(c=>c.Site_User_Id).ToList<int>();
+                result = result.Where(c => executiveIds.Contains(c.Executive_Id)).ToList<GetManagerExecutive_Result>();
             }
                 IList<ManagerExecutivesDTO> ret = null;
             if (result != null)

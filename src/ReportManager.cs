@@ -12,15 +12,15 @@ namespace BusinessLayer
         {
             IList<DataAccess.GetExecutiveReport_Result> ExecutiveReport = context.GetExecutiveReport(Date.Month, Date.Year, Executive_Id).ToList();
 
-            IList<DTO.ExecutiveReportDTO> ExecutiveReports = null;
+            IList<DTO.ExecutiveReportDTO> ExecutiveReportData = null;
 
             if (ExecutiveReport != null)
             {
 
                 Mapper.CreateMap<DataAccess.GetExecutiveReport_Result, DTO.ExecutiveReportDTO>();
-                ExecutiveReports = Mapper.Map<IList<DataAccess.GetExecutiveReport_Result>, IList<DTO.ExecutiveReportDTO>>(ExecutiveReport);
+                ExecutiveReportData = Mapper.Map<IList<DataAccess.GetExecutiveReport_Result>, IList<DTO.ExecutiveReportDTO>>(ExecutiveReport);
             }
-            return ExecutiveReports;
+            return ExecutiveReportData;
         }
 
         public DTO.ExecutiveTargetsActualsDTO GetExecutiveTargetsActuals(DateTime Date, int Executive_Id)

@@ -93,13 +93,13 @@ namespace BusinessLayer
             if (LocationId != 0)
                 LocationIdReq = LocationId;
 
-            IList<DataAccess.GetReporteesForUserCreation_Result> Reportess = context.GetReporteesForUserCreation(RoleId, LocationIdReq).ToList();
+            IList<DataAccess.GetReporteesForUserCreation_Result> Reportees = context.GetReporteesForUserCreation(RoleId, LocationIdReq).ToList();
 
             IList<DTO.ReporteesForUserCreationDTO> ReporteesData = null;
-            if (Reportess != null)
+            if (Reportees != null)
             {
                 Mapper.CreateMap<DataAccess.GetReporteesForUserCreation_Result, DTO.ReporteesForUserCreationDTO>();
-                ReporteesData = Mapper.Map<IList<DataAccess.GetReporteesForUserCreation_Result>, IList<DTO.ReporteesForUserCreationDTO>>(Reportess).ToList();
+                ReporteesData = Mapper.Map<IList<DataAccess.GetReporteesForUserCreation_Result>, IList<DTO.ReporteesForUserCreationDTO>>(Reportees).ToList();
             }
 
             return ReporteesData;
@@ -130,7 +130,7 @@ namespace BusinessLayer
 
         public IList<DTO.UserRoleLocationRegionCountryDTO> GetUserLocationRegionCountry()
         {
-            IList<DTO.UserRoleLocationRegionCountryDTO> UserLocRegCount = new List<DTO.UserRoleLocationRegionCountryDTO>();
+            IList<DTO.UserRoleLocationRegionCountryDTO> UserLocationRegionCountry = new List<DTO.UserRoleLocationRegionCountryDTO>();
 
             var Joined = context.Locations.Join(context.Regions, Location => Location.Region_Id, Region => Region.Region_Id, (Location, Region) => new { Location, Region }).Join(context.Countries, d => d.Region.Country_Id, c => c.Country_Id, (d, c) => new
             {
@@ -144,10 +144,10 @@ namespace BusinessLayer
                 t.Region_Id = Item.Region_Id;
                 t.Country_Id = Item.Country_Id;
                 t.Location_Id = Item.Location_Id;
-                UserLocRegCount.Add(t);
+                UserLocationRegionCountry.Add(t);
             }
 
-            return UserLocRegCount;
+            return UserLocationRegionCountry;
         }
     }
 }
