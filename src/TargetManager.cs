@@ -14,7 +14,7 @@ namespace BusinessLayer
             if (Target != null)
             {
                 Mapper.CreateMap<DataAccess.GetTarget_Result, DTO.TargetDTO>();
-                TargetData = Mapper.Map<IList<DataAccess.GetTarget_Result>, IList<DTO.TargetDTO>>(Target).ToList();
+                TargetData = Mapper.Map<IList<DataAccess.GetTarget_Result>, IList<DTO.TargetDTO>>(Target);
             }
 
             return TargetData;

@@ -61,7 +61,7 @@ namespace BusinessLayer
             if (RoleRights != null)
             {
                 Mapper.CreateMap<DataAccess.GetRoleRights_Result, DTO.RoleRightsDTO>();
-                RoleRightsData = Mapper.Map<IList<DataAccess.GetRoleRights_Result>, IList<DTO.RoleRightsDTO>>(RoleRights).ToList();
+                RoleRightsData = Mapper.Map<IList<DataAccess.GetRoleRights_Result>, IList<DTO.RoleRightsDTO>>(RoleRights);
             }
 
             return RoleRightsData;
@@ -72,7 +72,7 @@ namespace BusinessLayer
             bool? StatusBit = null;
             if (Status.HasValue)
             {
-                StatusBit = (Status == 1) ? true : false;
+                StatusBit = Status == 1;
             }
             IList<DataAccess.GetUserRoleLocationRegionCountry_Result> UserRoleLocationRegionCountry = context.GetUserRoleLocationRegionCountry(UserId, String.IsNullOrEmpty(UserName) ? null : UserName, String.IsNullOrEmpty(Email) ? null : Email, StatusBit, (RoleId != 0) ? RoleId : null, String.IsNullOrEmpty(RoleName) ? null : RoleName, (LocationId != 0) ? LocationId : null, String.IsNullOrEmpty(LocationName) ? null : LocationName, (RegionId != 0) ? RegionId : null, String.IsNullOrEmpty(RegionName) ? null : RegionName, (CountryId != 0) ? CountryId : null, String.IsNullOrEmpty(CountryName) ? null : CountryName).ToList();
 
@@ -80,7 +80,7 @@ namespace BusinessLayer
             if (UserRoleLocationRegionCountry != null)
             {
                 Mapper.CreateMap<DataAccess.GetUserRoleLocationRegionCountry_Result, DTO.UserRoleLocationRegionCountryDTO>();
-                UserRoleLocationRegionCountryData = Mapper.Map<IList<DataAccess.GetUserRoleLocationRegionCountry_Result>, IList<DTO.UserRoleLocationRegionCountryDTO>>(UserRoleLocationRegionCountry).ToList();
+                UserRoleLocationRegionCountryData = Mapper.Map<IList<DataAccess.GetUserRoleLocationRegionCountry_Result>, IList<DTO.UserRoleLocationRegionCountryDTO>>(UserRoleLocationRegionCountry);
             }
 
             return UserRoleLocationRegionCountryData;
@@ -99,7 +99,7 @@ namespace BusinessLayer
             if (Reportees != null)
             {
                 Mapper.CreateMap<DataAccess.GetReporteesForUserCreation_Result, DTO.ReporteesForUserCreationDTO>();
-                ReporteesData = Mapper.Map<IList<DataAccess.GetReporteesForUserCreation_Result>, IList<DTO.ReporteesForUserCreationDTO>>(Reportees).ToList();
+                ReporteesData = Mapper.Map<IList<DataAccess.GetReporteesForUserCreation_Result>, IList<DTO.ReporteesForUserCreationDTO>>(Reportees);
             }
 
             return ReporteesData;
@@ -116,10 +116,7 @@ namespace BusinessLayer
 
         public bool IsEmailDuplicate(string Email)
         {
-            if (context.Site_User.Any(c => c.Email == Email))
-                return true;
-            else
-                return false;
+            return context.Site_User.Any(c => c.Email == Email);
         }
 
         public void InsertUpdateLinkedExecutives(IList<int> LinkedExecutiveIds, int ManagerId)
