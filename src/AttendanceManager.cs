@@ -34,7 +34,7 @@ namespace BusinessLayer
         }
         
         /// <summary>
-        /// Upadates or Inserts the absent information 
+        /// Updates or Inserts the absent information 
         /// </summary>
         /// <param name="Date">Date</param>
         /// <param name="UserId">UserId</param>

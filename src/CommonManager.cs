@@ -49,7 +49,7 @@ namespace BusinessLayer
                 List<int> executiveIds = context.Site_User.Where(c => c.Role_Id == 5).Select(c=>c.Site_User_Id).ToList<int>();
                 result = result.Where(c => executiveIds.Contains(c.Executive_Id)).ToList<GetManagerExecutive_Result>();
             }
-                IList<ManagerExecutivesDTO> ret = null;
+            IList<ManagerExecutivesDTO> ret = null;
             if (result != null)
             {
                 Mapper.CreateMap<GetManagerExecutive_Result, ManagerExecutivesDTO>();
